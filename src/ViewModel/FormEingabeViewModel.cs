@@ -142,6 +142,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 				}
 
 				foreach (FormularZiele z in SelFormular.FormularZiele) {
+					FormularZiele fz;
 					// FormZielID 0 marks a goal row added on screen since the last load.
 					if (z.FormZielID == 0 || !savFormular.FormularZiele.Select(e => e.FormZielID).Contains(z.FormZielID)) {
 						Ziele savZiel = dbctx.Ziele.SingleOrDefault(ziel => ziel.ZielID == z.ZielID);
@@ -153,13 +154,25 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 							savZiel.Ziel = 1;
 							dbctx.Ziele.InsertOnSubmit(savZiel);
 						}
-						FormularZiele fz = new FormularZiele();
+						fz = new FormularZiele();
 						fz.Formulare = savFormular;
 						fz.Ziele = savZiel;
 						fz.Wert = z.Wert;
 						savFormular.FormularZiele.Add(fz);
 					} else
-						savFormular.FormularZiele.Single(e => e.FormZielID == z.FormZielID).Wert = z.Wert;
+						(fz = savFormular.FormularZiele.Single(e => e.FormZielID == z.FormZielID)).Wert = z.Wert;
+
+					// Goal indicators go with their goal row; ZielIndID 0 marks one added on screen.
+					foreach (FormularZielIndikatoren zi in z.FormularZielIndikatoren) {
+						FormularZielIndikatoren fzi = fz.FormularZielIndikatoren.SingleOrDefault(e => zi.ZielIndID > 0 && e.ZielIndID == zi.ZielIndID);
+						if (fzi == null) {
+							fzi = new FormularZielIndikatoren();
+							fzi.ZielIndikatoren = zi.ZielIndID > 0 ? dbctx.ZielIndikatoren.Single(e => e.ZielIndID == zi.ZielIndID) : new ZielIndikatoren { Ziele = fz.Ziele };
+							fzi.FormularZiele = fz;
+						}
+						fzi.ZielIndikatoren.Beschreibung = zi.ZielIndikatoren.Beschreibung;
+						fzi.Wert = zi.Wert;
+					}
 				}
 
 				// Deletes stored goal rows whose FormZielID is no longer in the edited list, such
