@@ -285,13 +285,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                     // The names "vwScorecardTeam" and "vwScorecardHaus" must match the dataset
                     // names in the RDLC. ToList runs the query before the data context is
                     // disposed.
-                    _scReportViewer.LocalReport.DataSources.Add(new ReportDataSource("vwScorecardTeam", scDataContext.vwScorecardTeam
-                                                                                                    .Where(e => _lstBerichtsZeitraeume.Where(z => z.IsSelected == true)
-                                                                                                                                      .Select(z => z.ZeitraumID)
-                                                                                                                                      .Contains(e.ZeitraumID) &&
-                                                                                                                _lstTeams.Where(t => t.IsSelected == true).Select(t => t.TeamID)
-                                                                                                                                                          .Contains(e.TeamID))
-                                                                                                    .ToList()));                    
+                    _scReportViewer.LocalReport.DataSources.Add(new ReportDataSource("vwScorecardTeam", lstScorecardTeam.ToList()));                    
 
                     // 
                     // filterobjekt der datenbasis für die darstellung übergeben
