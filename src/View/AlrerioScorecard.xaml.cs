@@ -86,8 +86,7 @@ namespace PeltaNor.Alrerio.Scorecard.View
         /// <param name="e">Event-Argument</param>
         public void MenuFileClose_Click(object sender, RoutedEventArgs e)
         {
-            // Closes the application's main window, not necessarily this instance.
-            Application.Current.MainWindow.Close();
+            Close();
         }
 
         /// <summary>
