@@ -175,8 +175,9 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 					}
 				}
 
-				// Deletes stored goal rows whose FormZielID is no longer in the edited list, such
+				// Deletes stored goal rows (with their indicator rows) whose FormZielID is no longer in the edited list, such
 				// as those removed through LoeZielCommand.
+				dbctx.FormularZielIndikatoren.DeleteAllOnSubmit(savFormular.FormularZiele.Where(e => !SelFormular.FormularZiele.Select(selZiele => selZiele.FormZielID).Contains(e.FormZielID)).SelectMany(e => e.FormularZielIndikatoren));
 				dbctx.FormularZiele.DeleteAllOnSubmit(savFormular.FormularZiele.Where(e => !SelFormular.FormularZiele.Select(selZiele => selZiele.FormZielID).Contains(e.FormZielID)));
 
 				// Queued before SubmitChanges so the cleanup goes out in the same submit.
