@@ -318,6 +318,7 @@ namespace PeltaNor.Alrerio.Scorecard.Model
 			set
 			{
 				this.Ziele = value;
+				this.SendPropertyChanged("SelectedZiel");
 			}
 		}
 

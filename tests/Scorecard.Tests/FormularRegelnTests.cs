@@ -48,6 +48,14 @@ namespace PeltaNor.Alrerio.Scorecard.Tests
             Assert.Same(ziel, formularZiel.Ziele);
             Assert.Contains(formularZiel, ziel.FormularZiele);
             Assert.Same(ziel, formularZiel.SelectedZiel);
+
+            string gemeldet = null;
+            formularZiel.PropertyChanged += (sender, e) => { if (e.PropertyName == "SelectedZiel") gemeldet = e.PropertyName; };
+            Ziele anderesZiel = new Ziele();
+            formularZiel.SelectedZiel = anderesZiel;
+
+            Assert.Equal("SelectedZiel", gemeldet);
+            Assert.Same(anderesZiel, formularZiel.SelectedZiel);
         }
     }
 }
