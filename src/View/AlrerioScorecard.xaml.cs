@@ -261,8 +261,11 @@ namespace PeltaNor.Alrerio.Scorecard.View
                 // "A\nB" gives "[A B]". A column that is unsorted or ascending is sorted
                 // descending.
                 cvsReport.SortDescriptions.Add(new SortDescription { PropertyName = "[" + e.Column.Header.ToString().Replace(@"\n", " ").ToString() + "]", Direction = e.Column.SortDirection == ListSortDirection.Descending ? ListSortDirection.Ascending : ListSortDirection.Descending });
-                // Applies the new sort descriptions to the view.
+                // Applies the new sort descriptions to the view. The column keeps the direction
+                // for the next click, and the grid's own sort must not replace these descriptions.
                 cvsReport.View.Refresh();
+                e.Column.SortDirection = cvsReport.SortDescriptions[1].Direction;
+                e.Handled = true;
             }
         }
     }

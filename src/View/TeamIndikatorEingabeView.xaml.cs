@@ -56,24 +56,24 @@ namespace PeltaNor.Alrerio.Scorecard.View
             Int32 i_IsDecimalDotpad = String.Compare(e.Text, ",", true);
             //check if is negative sign
             Int32 i_IsNegativDotPad = String.Compare(e.Text, "-", true);
-            // Set when the text already holds a comma, when a minus is typed, or when a minus
-            // stands anywhere but first. Any of these discards the typed character.
+            // Set when a comma is typed into text that already holds one, when a minus is typed,
+            // or when a minus stands anywhere but first. Any of these discards the typed character.
             Boolean b_Drittereintrag = false;
             // The sender must be a TextBox; otherwise the casts below give null and throw. The
             // comma is the fixed decimal separator regardless of culture.
             if ((sender as TextBox).Text.Contains("-"))
             {
-                if ((sender as TextBox).Text.Contains(",") || ((sender as TextBox).Text.LastIndexOf("-") > 0) || (i_IsNegativDotPad == 0))
+                if (((sender as TextBox).Text.Contains(",") && (i_IsDecimalDotpad == 0)) || ((sender as TextBox).Text.LastIndexOf("-") > 0) || (i_IsNegativDotPad == 0))
                 {
                     b_Drittereintrag = true;
                 }
             }
             else
             {
-                // Without an existing minus, a comma already in the text or a typed minus discards
-                // the input. Setting e.Handled only blocks typed text, because pasting does not
-                // raise PreviewTextInput.
-                if ((sender as TextBox).Text.Contains(",") || (i_IsNegativDotPad == 0))
+                // Without an existing minus, a second comma or a typed minus discards the input.
+                // Setting e.Handled only blocks typed text, because pasting does not raise
+                // PreviewTextInput.
+                if (((sender as TextBox).Text.Contains(",") && (i_IsDecimalDotpad == 0)) || (i_IsNegativDotPad == 0))
                 {
                     b_Drittereintrag = true;
                 }
