@@ -180,9 +180,9 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 				dbctx.FormularZielIndikatoren.DeleteAllOnSubmit(savFormular.FormularZiele.Where(e => !SelFormular.FormularZiele.Select(selZiele => selZiele.FormZielID).Contains(e.FormZielID)).SelectMany(e => e.FormularZielIndikatoren));
 				dbctx.FormularZiele.DeleteAllOnSubmit(savFormular.FormularZiele.Where(e => !SelFormular.FormularZiele.Select(selZiele => selZiele.FormZielID).Contains(e.FormZielID)));
 
-				// Queued before SubmitChanges so the cleanup goes out in the same submit.
+				dbctx.SubmitChanges();
+				// Only after the submit does the database show which goals no form uses any more.
 				CleanUpZiele(dbctx);
-
 				dbctx.SubmitChanges();
 				// Reloads through a fresh context so generated IDs and stored values come from the
 				// database.
@@ -244,6 +244,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 						dbctx.FormularZielIndikatoren.DeleteAllOnSubmit(dbctx.FormularZielIndikatoren.Where(fzi => fzi.FormularZiele.FormID == SelFormular.FormID));
 						dbctx.FormularZiele.DeleteAllOnSubmit(dbctx.FormularZiele.Where(z => z.FormID == SelFormular.FormID));
 						dbctx.Formulare.DeleteOnSubmit(savFormular);
+						dbctx.SubmitChanges();
 						CleanUpZiele(dbctx);
 						dbctx.SubmitChanges();
 						((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Formular #" + SelFormular.FormID.ToString().PadLeft(4, '0') + " gelöscht";

@@ -222,6 +222,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                 // Report Viewer initalisieren und für Darstellung vorbereiten
                 _scReportViewer = new ReportViewer();
                 _scReportViewer.LocalReport.LoadReportDefinition(reportStream);
+                reportStream.Dispose();
 
                 _scReportViewer.LocalReport.DataSources.Clear();
 
