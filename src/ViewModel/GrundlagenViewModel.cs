@@ -133,7 +133,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             // MainWindowViewModel.
             if (mainVM != null)
             {
-                // Index 1 is the assessment tab.
+                // Index 1 is the Grundlagen tab.
                 mainVM.TabIndex = 1;
             }
 
@@ -148,7 +148,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
         /// window and calls NeuFormular on its FormEingabeViewModel. It does nothing if the control
         /// or that view model is not found.
         /// </summary>
-        public void aktualisiereScorecardVM()
+        public void aktualisiereFormEingabeVM()
         {
             // Aktualisierung der Tabanzeige - damit ins aufrufende FormEingabeViewModel gesprungen werden kann, muss hier die direkte Verlinkung
             // gesucht werden, da auf anderem Wege nicht auf den DataContext zugegriffen werden kann.

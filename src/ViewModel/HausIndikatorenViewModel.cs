@@ -264,7 +264,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             // Cleared only after the status text, because the text reads
             // SelIndikator.Beschreibung.
             SelIndikator = null;
-            GrundlagenVM.aktualisiereScorecardVM(); // andere Berichtszeiträume werden geändert
+            GrundlagenVM.aktualisiereFormEingabeVM(); // andere Berichtszeiträume werden geändert
             GrundlagenVM.VwHausIndikatoren = new HausIndikatorAnzeigeView();
             GrundlagenVM.VwHausIndikatoren.DataContext = this;
         }
@@ -320,7 +320,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             // Runs even if the user answered No or the row was already gone. The selection and the
             // view are reset in every case.
             SelIndikator = null;
-            GrundlagenVM.aktualisiereScorecardVM();
+            GrundlagenVM.aktualisiereFormEingabeVM();
             GrundlagenVM.VwHausIndikatoren = new HausIndikatorAnzeigeView();
             GrundlagenVM.VwHausIndikatoren.DataContext = this;
         }

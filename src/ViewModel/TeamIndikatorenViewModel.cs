@@ -256,9 +256,9 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             ((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Indikator \"" + this.SelIndikator.Beschreibung + "\" gespeichert";
             // The selection is cleared only after the status text has read its description.
             this.SelIndikator = null;
-            // The scorecard is refreshed after every successful save, so it shows the changed
+            // The form entry is reset after every successful save, so it shows the changed
             // indicator.
-            this.GrundlagenVM.aktualisiereScorecardVM();
+            this.GrundlagenVM.aktualisiereFormEingabeVM();
             this.GrundlagenVM.VwTeamIndikatoren = new TeamIndikatorAnzeigeView();
             this.GrundlagenVM.VwTeamIndikatoren.DataContext = this;
         }
@@ -317,7 +317,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             // Reached whether the delete succeeded, failed or found no row, so the display view is
             // always restored.
             this.SelIndikator = null;
-            this.GrundlagenVM.aktualisiereScorecardVM();
+            this.GrundlagenVM.aktualisiereFormEingabeVM();
             this.GrundlagenVM.VwTeamIndikatoren = new TeamIndikatorAnzeigeView();
             this.GrundlagenVM.VwTeamIndikatoren.DataContext = this;
         }

@@ -198,7 +198,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             ((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Team \"" + this.SelTeam.Titel + "\" gespeichert";
             // Cleared only after the status text has read the title.
             this.SelTeam = null;
-            this.GrundlagenVM.aktualisiereScorecardVM();
+            this.GrundlagenVM.aktualisiereFormEingabeVM();
             this.GrundlagenVM.VwTeams = new TeamAnzeigeView();
             this.GrundlagenVM.VwTeams.DataContext = this;
         }
@@ -255,7 +255,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             }
             // The display view is restored whether the delete succeeded or not.
             this.SelTeam = null;
-            this.GrundlagenVM.aktualisiereScorecardVM();
+            this.GrundlagenVM.aktualisiereFormEingabeVM();
             this.GrundlagenVM.VwTeams = new TeamAnzeigeView();
             this.GrundlagenVM.VwTeams.DataContext = this;
         }

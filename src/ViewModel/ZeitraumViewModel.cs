@@ -245,7 +245,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             ((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Berichtszeitraum \"" + SelZeitraum.Titel + "\" gespeichert";
             // Cleared only after the status text, because the text reads SelZeitraum.Titel.
             SelZeitraum = null;
-            GrundlagenVM.aktualisiereScorecardVM(); // andere Berichtszeiträume werden geändert !
+            GrundlagenVM.aktualisiereFormEingabeVM(); // andere Berichtszeiträume werden geändert !
             GrundlagenVM.VwZeitraeume = new ZeitraumAnzeigeView();
             GrundlagenVM.VwZeitraeume.DataContext = this;
         }
@@ -304,7 +304,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             // Runs whether or not the deletion succeeded. The selection and the view are reset in
             // every case.
             SelZeitraum = null;
-            GrundlagenVM.aktualisiereScorecardVM();
+            GrundlagenVM.aktualisiereFormEingabeVM();
             GrundlagenVM.VwZeitraeume = new ZeitraumAnzeigeView();
             GrundlagenVM.VwZeitraeume.DataContext = this;
         }
