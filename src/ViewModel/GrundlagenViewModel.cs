@@ -155,7 +155,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             UserControl formEingabeControl = System.Windows.Application.Current.MainWindow.FindName("formEingabeView") as UserControl;
             if (formEingabeControl != null)
             {
-                PeltaNor.Alrerio.Scorecard.ViewModel.FormEingabeViewModel formEingabeVM = formEingabeControl.DataContext as PeltaNor.Alrerio.Scorecard.ViewModel.FormEingabeViewModel;
+                FormEingabeViewModel formEingabeVM = formEingabeControl.DataContext as FormEingabeViewModel;
                 if (formEingabeVM != null)
                 {
                     formEingabeVM.NeuFormular();

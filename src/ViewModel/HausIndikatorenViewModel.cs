@@ -23,11 +23,11 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 
         #region Properties
 
-        private global::PeltaNor.Alrerio.Scorecard.Model.HausIndikatoren _selIndikator;
+        private HausIndikatoren _selIndikator;
         /// <summary>
         /// aktuell selektierter Hausindikator
         /// </summary>
-        public global::PeltaNor.Alrerio.Scorecard.Model.HausIndikatoren SelIndikator
+        public HausIndikatoren SelIndikator
         {
             get { return _selIndikator; }
             set
@@ -246,18 +246,18 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             using (ScorecardDataContext db = new ScorecardDataContext())
             {
                 // For an indicator that has never been saved (ID 0), no row is found.
-                global::PeltaNor.Alrerio.Scorecard.Model.HausIndikatoren o = db.HausIndikatoren.SingleOrDefault(e => e.HausIndID == SelIndikator.HausIndID);
-                if (o == null)
+                HausIndikatoren indikator = db.HausIndikatoren.SingleOrDefault(e => e.HausIndID == SelIndikator.HausIndID);
+                if (indikator == null)
                 {
-                    o = new global::PeltaNor.Alrerio.Scorecard.Model.HausIndikatoren();
+                    indikator = new HausIndikatoren();
                 }
                 // The area is fetched again in this context. SelIndikator.Bereiche was loaded by
                 // another, already disposed context.
-                o.Bereiche = db.Bereiche.SingleOrDefault(e => e.Bereich == SelIndikator.Bereiche.Bereich);
-                o.Beschreibung = SelIndikator.Beschreibung;
-                o.Interpretationshilfe = SelIndikator.Interpretationshilfe;
-                o.Ziel = SelIndikator.Ziel;
-                o.Sortierung = SelIndikator.Sortierung;
+                indikator.Bereiche = db.Bereiche.SingleOrDefault(e => e.Bereich == SelIndikator.Bereiche.Bereich);
+                indikator.Beschreibung = SelIndikator.Beschreibung;
+                indikator.Interpretationshilfe = SelIndikator.Interpretationshilfe;
+                indikator.Ziel = SelIndikator.Ziel;
+                indikator.Sortierung = SelIndikator.Sortierung;
                 db.SubmitChanges();
             }
             ((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Indikator \"" + SelIndikator.Beschreibung + "\" gespeichert";
@@ -300,8 +300,8 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
         {
             using (ScorecardDataContext db = new ScorecardDataContext())
             {
-                global::PeltaNor.Alrerio.Scorecard.Model.HausIndikatoren o = db.HausIndikatoren.SingleOrDefault(e => e.HausIndID == SelIndikator.HausIndID);
-                if (o != null)
+                HausIndikatoren indikator = db.HausIndikatoren.SingleOrDefault(e => e.HausIndID == SelIndikator.HausIndID);
+                if (indikator != null)
                 {
                     MessageBoxResult mbres = MessageBox.Show("Beim Löschen werden alle in Berichtszeiträumenen gespeicherten Werte des Indikators ebenfalls entfernt. Unternehmensindikator trotzdem löschen?", "Indikator löschen", MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
                     if (mbres == MessageBoxResult.Yes)
@@ -309,10 +309,10 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                         // The period values of the indicator are queued for deletion together with
                         // the indicator. They go in the same SubmitChanges, so no stored value is
                         // left pointing at the removed indicator.
-                        db.ZeitraumIndikatoren.DeleteAllOnSubmit(o.ZeitraumIndikatoren);
-                        db.HausIndikatoren.DeleteOnSubmit(o);
+                        db.ZeitraumIndikatoren.DeleteAllOnSubmit(indikator.ZeitraumIndikatoren);
+                        db.HausIndikatoren.DeleteOnSubmit(indikator);
                         db.SubmitChanges();
-                        ((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Indikator \"" + o.Beschreibung + "\" gelöscht";
+                        ((MainWindowViewModel)Application.Current.MainWindow.DataContext).StatusText = "Indikator \"" + indikator.Beschreibung + "\" gelöscht";
                     }
                 }
             }

@@ -135,7 +135,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                     // than the existing entries.
                     if (SelZeitraum.ZeitraumIndikatoren.Where(e => e.HausIndID == ind.HausIndID).Count() == 0)
                     {
-                        global::PeltaNor.Alrerio.Scorecard.Model.ZeitraumIndikatoren neu = new global::PeltaNor.Alrerio.Scorecard.Model.ZeitraumIndikatoren();
+                        ZeitraumIndikatoren neu = new ZeitraumIndikatoren();
                         neu.Zeitraeume = SelZeitraum;
                         neu.HausIndikatoren = ind;
                         SelZeitraum.ZeitraumIndikatoren.Add(neu);
@@ -207,11 +207,11 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             using (ScorecardDataContext db = new ScorecardDataContext())
             {
                 // A period that has never been saved has ZeitraumID 0 and finds no row here.
-                global::PeltaNor.Alrerio.Scorecard.Model.Zeitraeume z = db.Zeitraeume.SingleOrDefault(e => e.ZeitraumID == SelZeitraum.ZeitraumID);
+                Zeitraeume z = db.Zeitraeume.SingleOrDefault(e => e.ZeitraumID == SelZeitraum.ZeitraumID);
                 if (z == null)
                 {
-                    z = new global::PeltaNor.Alrerio.Scorecard.Model.Zeitraeume();
-                    z.ZeitraumIndikatoren = new System.Data.Linq.EntitySet<PeltaNor.Alrerio.Scorecard.Model.ZeitraumIndikatoren>();
+                    z = new Zeitraeume();
+                    z.ZeitraumIndikatoren = new EntitySet<ZeitraumIndikatoren>();
                     // The new period is inserted by the SubmitChanges below.
                     db.Zeitraeume.InsertOnSubmit(z);
                     db.ZeitraumIndikatoren.InsertAllOnSubmit(z.ZeitraumIndikatoren);
@@ -227,7 +227,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                     // for it.
                     if (!z.ZeitraumIndikatoren.Select(e => new { e.ZeitraumID, e.HausIndID }).Contains(new { z.ZeitraumID, ind.HausIndID })) // vorher nicht vorhanden
                     {
-                        global::PeltaNor.Alrerio.Scorecard.Model.ZeitraumIndikatoren neuindikator = new ZeitraumIndikatoren();
+                        ZeitraumIndikatoren neuindikator = new ZeitraumIndikatoren();
                         db.ZeitraumIndikatoren.InsertOnSubmit(neuindikator);
                         neuindikator.Zeitraeume = z;
                         // The indicator is fetched again in this context. Single throws if the
@@ -281,7 +281,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
         {
             using (ScorecardDataContext db = new ScorecardDataContext())
             {
-                global::PeltaNor.Alrerio.Scorecard.Model.Zeitraeume z = db.Zeitraeume.SingleOrDefault(e => e.ZeitraumID == SelZeitraum.ZeitraumID);
+                Zeitraeume z = db.Zeitraeume.SingleOrDefault(e => e.ZeitraumID == SelZeitraum.ZeitraumID);
                 if (z != null)
                 {
                     // The values of the period are queued for deletion with the period itself and
@@ -324,7 +324,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             {
                 foreach (HausIndikatoren ind in db.HausIndikatoren)
                 {
-                    global::PeltaNor.Alrerio.Scorecard.Model.ZeitraumIndikatoren z = new ZeitraumIndikatoren();
+                    ZeitraumIndikatoren z = new ZeitraumIndikatoren();
                     z.Zeitraeume = ztr;
                     z.HausIndikatoren = ind;
                     ztr.ZeitraumIndikatoren.Add(z);
