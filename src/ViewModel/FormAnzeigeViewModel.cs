@@ -180,9 +180,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                 FormEingabeViewModel fEingVM = vwFormEingabe.DataContext as FormEingabeViewModel;
                 if (fEingVM != null)
                 {
-                    using (ScorecardDataContext dbCtxt = new ScorecardDataContext()){
-                        fEingVM.setFormular(SelFormular.FormID);
-                    }
+                    fEingVM.setFormular(SelFormular.FormID);
                 }
             }
 
@@ -232,10 +230,8 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                 FormEingabeViewModel fEingVM = vwFormEingabe.DataContext as FormEingabeViewModel;
                 if (fEingVM != null)
                 {
-                    using (ScorecardDataContext dbCtxt = new ScorecardDataContext()){
-                        fEingVM.SelFormular = new Formulare();
-                        fEingVM.neuDbctx();
-                    }
+                    fEingVM.SelFormular = new Formulare();
+                    fEingVM.neuDbctx();
                 }
             }
 

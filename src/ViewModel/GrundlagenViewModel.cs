@@ -138,7 +138,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             }
 
             // Statustext setzen
-            ((MainWindowViewModel)System.Windows.Application.Current.MainWindow.DataContext).StatusText = "Grundlagen festlegen";
+            mainVM.StatusText = "Grundlagen festlegen";
         }
 
         #endregion

@@ -245,7 +245,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
                     // C".
                     teamName = _lstTeams.Where(t => t.IsSelected == true)
                                         .Select(t => t.Titel)
-                                        .Aggregate((string current, string next) => current + ", " + next).ToString();                
+                                        .Aggregate((string current, string next) => current + ", " + next);                
                 }
 
                 // This has to come after LoadReportDefinition, because the "Teams" parameter must
@@ -363,8 +363,7 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
             var mainVM = Application.Current.MainWindow.DataContext as MainWindowViewModel;
             if (mainVM != null) mainVM.TabIndex = 4;
 
-            var mVM = Application.Current.MainWindow.DataContext as MainWindowViewModel;
-            mVM.StatusText = "Neue Scorecard";
+            mainVM.StatusText = "Neue Scorecard";
         }
 
         public ICommand DruScorecardCommand
