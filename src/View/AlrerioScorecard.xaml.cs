@@ -222,8 +222,8 @@ namespace PeltaNor.Alrerio.Scorecard.View
         {
             // Acts only when the event comes from a DataGrid. The view model is taken from this
             // window's DataContext.
-            var cmd = sender as DataGrid;
-            if (cmd == null) return;
+            var dataGrid = sender as DataGrid;
+            if (dataGrid == null) return;
             ((AlrerioScorecardViewModel)this.DataContext).SelektierteSpaltenAktualisieren();
         }
 
@@ -249,7 +249,7 @@ namespace PeltaNor.Alrerio.Scorecard.View
         public void dataGridScorecard_Sorting(object sender, DataGridSortingEventArgs e)
         {
             // The area column is left out of the custom sorting.
-            if (e.Column.Header.ToString() != "Bereich")
+            if (e.Column.Header.ToString() != LblScorecardBereich)
             {
                 CollectionViewSource cvsReport = (CollectionViewSource)this.FindResource("cvsScorecard");
                 cvsReport.SortDescriptions.Clear();
@@ -260,7 +260,7 @@ namespace PeltaNor.Alrerio.Scorecard.View
                 // replaces the two characters backslash and n, not a line break. Example: header
                 // "A\nB" gives "[A B]". A column that is unsorted or ascending is sorted
                 // descending.
-                cvsReport.SortDescriptions.Add(new SortDescription { PropertyName = "[" + e.Column.Header.ToString().Replace(@"\n", " ").ToString() + "]", Direction = e.Column.SortDirection == ListSortDirection.Descending ? ListSortDirection.Ascending : ListSortDirection.Descending });
+                cvsReport.SortDescriptions.Add(new SortDescription { PropertyName = "[" + e.Column.Header.ToString().Replace(@"\n", " ") + "]", Direction = e.Column.SortDirection == ListSortDirection.Descending ? ListSortDirection.Ascending : ListSortDirection.Descending });
                 // Applies the new sort descriptions to the view. The column keeps the direction
                 // for the next click, and the grid's own sort must not replace these descriptions.
                 cvsReport.View.Refresh();

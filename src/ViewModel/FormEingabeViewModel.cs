@@ -159,8 +159,10 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 						fz.Ziele = savZiel;
 						fz.Wert = z.Wert;
 						savFormular.FormularZiele.Add(fz);
-					} else
-						(fz = savFormular.FormularZiele.Single(e => e.FormZielID == z.FormZielID)).Wert = z.Wert;
+					} else {
+						fz = savFormular.FormularZiele.Single(e => e.FormZielID == z.FormZielID);
+						fz.Wert = z.Wert;
+					}
 
 					// Goal indicators go with their goal row; ZielIndID 0 marks one added on screen.
 					foreach (FormularZielIndikatoren zi in z.FormularZielIndikatoren) {
@@ -320,13 +322,13 @@ namespace PeltaNor.Alrerio.Scorecard.ViewModel
 		public void neuDbctx() {
 			if (_dbctx != null) _dbctx.Dispose();
 			_dbctx = new ScorecardDataContext();
-			DataLoadOptions z = new DataLoadOptions();
-			z.LoadWith<Formulare>(e => e.FormularIndikatoren);
-			z.LoadWith<FormularIndikatoren>(e => e.TeamIndikatoren);
-			z.LoadWith<TeamIndikatoren>(e => e.Bereiche);
-			z.LoadWith<Formulare>(e => e.FormularZiele);
-			z.LoadWith<FormularZiele>(e => e.Ziele);
-			_dbctx.LoadOptions = z;
+			DataLoadOptions loadOptions = new DataLoadOptions();
+			loadOptions.LoadWith<Formulare>(e => e.FormularIndikatoren);
+			loadOptions.LoadWith<FormularIndikatoren>(e => e.TeamIndikatoren);
+			loadOptions.LoadWith<TeamIndikatoren>(e => e.Bereiche);
+			loadOptions.LoadWith<Formulare>(e => e.FormularZiele);
+			loadOptions.LoadWith<FormularZiele>(e => e.Ziele);
+			_dbctx.LoadOptions = loadOptions;
 			OnPropertyChanged("LstTeams");
 			OnPropertyChanged("LstZeitraeume");
 		}
