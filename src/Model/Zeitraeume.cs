@@ -1,10 +1,3 @@
-using System.Data.Linq;
-using System.Data.Linq.Mapping;
-using System.Data;
-using System.Linq.Expressions;
-using System.ComponentModel;
-using System;
-
 namespace PeltaNor.Alrerio.Scorecard.Model
 {
 	using System.Data.Linq;
